@@ -147,7 +147,7 @@ public static class GameSave {
             case "FourthText_2":
                 text = new FourthText_2();
                 break;
-            case "FifthText":
+            case "FiftText":
                 text = new FiftText();
                 break;
             case "SixthText":
