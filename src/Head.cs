@@ -48,7 +48,7 @@ public class Head : MonoBehaviour {
             StartCoroutine(nameof(NormalHeadAni));
         }
 
-        else { 
+        else if (!_type.Equals(HeadType.Normal)) { 
             _runAnimation = false;
             StopCoroutine(nameof(NormalHeadAni));
         }

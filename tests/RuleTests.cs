@@ -1,0 +1,120 @@
+using UnityEngine;
+using Xunit;
+
+// The rules and branches that the jobs rest on.
+public class RuleTests
+{
+    [Fact]
+    public void BoxTypesALetterATenthOfASecondAndATapSkipsButNotWithinHalfASecond()
+    {
+        using var game = new Session();
+        game.Do("tap");
+        game.Do("tap");
+        Play.Press("tap");
+        Assert.Equal("아", game.Text("MessageText"));
+        Assert.StartsWith("Mouth-Talk", game.Sprite("Mouth"));
+        Engine.Run(0.3f);
+        Assert.Equal("아하하 ", game.Text("MessageText"));
+        Play.Press("tap");
+        Assert.Equal("아하하 ", game.Text("MessageText"));
+        Engine.Run(0.2f);
+        Play.Press("tap");
+        Assert.Equal("아하하 거긴 안 돼", game.Text("MessageText"));
+        Engine.Run(Engine.FrameTime);
+        Assert.Equal("Mouth-Normal", game.Sprite("Mouth"));
+    }
+
+    [Fact]
+    public void OnlyTheNormalHeadBlinks()
+    {
+        using var game = new Session();
+        game.Do("tap");
+        game.Do("tap");
+        Assert.Equal("Head-Normal", game.Sprite("Head"));
+        Assert.True(BlinksWithin(game, 5f));
+        game.Do("tap");
+        Assert.Equal("Head-Smile", game.Sprite("Head"));
+        Assert.False(BlinksWithin(game, 5f));
+    }
+
+    private static bool BlinksWithin(Session game, float seconds)
+    {
+        Engine.Run(0.2f);
+        for (float time = 0; time < seconds; time += Engine.FrameTime)
+        {
+            Engine.Run(Engine.FrameTime);
+            if (game.Sprite("Blink") == "Blink-Closed")
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    [Fact]
+    public void OptionShopAndHeartWaitTillNothingElseIsOpen()
+    {
+        using var game = new Session();
+        PlayerPrefs.SetInt("OnOptionUI", 1);
+        GameSave.LovePointEvent = true;
+        game.Relaunch();
+
+        game.Do("shop");
+        game.Do("option");
+        game.Do("heart");
+        Assert.False(game.Shows("Option"));
+        Assert.False(game.Shows("MessageBox"));
+        game.Do("close shop");
+
+        game.Do("tap");
+        game.Do("option");
+        game.Do("shop");
+        game.Do("heart");
+        Assert.False(game.Shows("Option") || game.Shows("Shop"));
+        Assert.Equal("...", game.Text("MessageText"));
+        game.Do("tap");
+
+        GameSystem.Instance.LockUI = true;
+        game.Do("option");
+        game.Do("shop");
+        game.Do("heart");
+        Assert.False(game.Shows("Option") || game.Shows("Shop") || game.Shows("MessageBox"));
+        GameSystem.Instance.LockUI = false;
+
+        GameSystem.Instance.GameMode = true;
+        game.Do("option");
+        game.Do("shop");
+        Assert.False(game.Shows("Option") || game.Shows("Shop"));
+        GameSystem.Instance.GameMode = false;
+
+        game.Do("option");
+        Assert.True(game.Shows("Option"));
+    }
+
+    [Fact]
+    public void CreditKeepsANameOfTenLetters()
+    {
+        using var game = new Session();
+        GameSave.Name = "가나다라마바사아자차";
+        PlayerPrefs.SetInt("YouMustSeeSpecial", 1);
+        game.Relaunch();
+        Assert.Equal("Credit - 가나다라마바사아자차", game.Text("CreditText"));
+    }
+
+    [Fact]
+    public void LaunchRouting()
+    {
+        using var game = new Session();
+        PlayerPrefs.SetInt("YouMustSeeSpecial", 1);
+        PlayerPrefs.SetInt("RetryCount", 1);
+        game.Relaunch();
+        Assert.Equal("Credit", Engine.Scene);
+
+        PlayerPrefs.SetInt("YouMustSeeSpecial", 0);
+        PlayerPrefs.SetInt("RetryCount", 0);
+        GameSave.LovePoint = 50;
+        game.Relaunch();
+        Assert.Equal("Main", Engine.Scene);
+        Assert.Equal(50, GameSave.LovePoint);
+    }
+}
