@@ -83,16 +83,8 @@ public class JobTests
     public void SaveAndResume()
     {
         using var game = new Session();
-        game.Resume("FiftText");
-        game.TapUntilLine("더 이상 너랑 떠들만한 얘기가 없다");
-        game.Relaunch();
-        Assert.Equal("FiftText", GameSystem.Instance.ScriptName);
-        game.TapUntil(() => game.Text("MessageText") != string.Empty);
-        Assert.Equal("어쩔 수 없지 이쯤 됐으면 엔딩으로 넘어가야지", game.Line());
-
-        PlayerPrefs.SetInt("SubMessageEnable", 1);
-        PlayerPrefs.SetString("SubScriptName", "MidTouchText2");
-        game.Relaunch();
+        game.TapUntil(() => game.Shows("OptionUI"));
+        game.TapUntil(() => !game.Shows("MessageBox"));
         for (int i = 0; i < 3; i++)
         {
             game.Do("chest");
@@ -101,6 +93,13 @@ public class JobTests
         game.Relaunch();
         game.Do("chest");
         Assert.Equal("뭐 만지라고 만들어 놨으니까 흔들리긴 하지만 말이야", game.Line());
+
+        game.Resume("FiftText");
+        game.TapUntilLine("더 이상 너랑 떠들만한 얘기가 없다");
+        game.Relaunch();
+        Assert.Equal("FiftText", GameSystem.Instance.ScriptName);
+        game.TapUntil(() => game.Text("MessageText") != string.Empty);
+        Assert.Equal("어쩔 수 없지 이쯤 됐으면 엔딩으로 넘어가야지", game.Line());
     }
 
     [Fact]
@@ -175,7 +174,6 @@ public class JobTests
         }
         Assert.False(SubMessageSystem.Instance.Enable);
 
-        PlayerPrefs.SetInt("SubMessageEnable", 1);
         game.Resume("SixthText");
         game.TapUntilLine("하.. 정말 내가 졌다... 그럼... 이만......");
         game.TapUntil(() => !game.Shows("MessageBox"));

@@ -10,7 +10,7 @@ public class PaidStore : IStoreController, IExtensionProvider
     {
         _listener = listener;
         products = new ProductCollection(new[] { "maid", "bunny", "binil", "bikini", "king" }
-            .Select(id => new Product(new ProductDefinition(id, ProductType.NonConsumable), owned)));
+            .Select(id => new Product(new ProductDefinition(id), owned)));
     }
 
     public ProductCollection products { get; }

@@ -22,17 +22,15 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
-        public bool isPlaying { get; private set; }
 
         public void Play()
         {
-            isPlaying = true;
             Engine.Sounds.Add(clip.name);
         }
 
+        // No sound goes on playing here: a started sound is only written down.
         public void Stop()
         {
-            isPlaying = false;
         }
     }
 }

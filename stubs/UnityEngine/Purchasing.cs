@@ -29,14 +29,12 @@ namespace UnityEngine.Purchasing
 
     public class ProductDefinition
     {
-        public ProductDefinition(string id, ProductType type)
+        public ProductDefinition(string id)
         {
             this.id = id;
-            this.type = type;
         }
 
         public string id { get; }
-        public ProductType type { get; }
     }
 
     public class Product
@@ -115,7 +113,7 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            Products.Add(new ProductDefinition(id, type));
+            Products.Add(new ProductDefinition(id));
             return this;
         }
     }
