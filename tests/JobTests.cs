@@ -16,6 +16,9 @@ public class JobTests
         PlayerPrefs.SetInt("Init", 0);
         game.Relaunch();
         Assert.Equal(0, GameSave.LovePoint);
+        GameSave.LovePoint = 50;
+        game.Relaunch();
+        Assert.Equal(50, GameSave.LovePoint);
 
         PlayerPrefs.SetInt("YouMustSeeSpecial", 1);
         game.Relaunch();

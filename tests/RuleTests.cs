@@ -100,21 +100,4 @@ public class RuleTests
         game.Relaunch();
         Assert.Equal("Credit - 가나다라마바사아자차", game.Text("CreditText"));
     }
-
-    [Fact]
-    public void LaunchRouting()
-    {
-        using var game = new Session();
-        PlayerPrefs.SetInt("YouMustSeeSpecial", 1);
-        PlayerPrefs.SetInt("RetryCount", 1);
-        game.Relaunch();
-        Assert.Equal("Credit", Engine.Scene);
-
-        PlayerPrefs.SetInt("YouMustSeeSpecial", 0);
-        PlayerPrefs.SetInt("RetryCount", 0);
-        GameSave.LovePoint = 50;
-        game.Relaunch();
-        Assert.Equal("Main", Engine.Scene);
-        Assert.Equal(50, GameSave.LovePoint);
-    }
 }
