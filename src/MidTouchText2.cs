@@ -8,7 +8,7 @@ public class MidTouchText2 : NovelText
         subSystem.SetSaveInfo("MidTouchText2");
         subSystem.AddCommand(new SubMessageSystem.Command(() =>
         {
-            subSystem.Change(HeadType.Huck);
+            subSystem.NativeChange(HeadType.Huck);
             subSystem.NativeWrite("뭐야 뭐 하는 거야");
         }));
         subSystem.Close();

@@ -15,7 +15,7 @@ public class ThirdText : NovelText
 		system.AddCommand(()=>
 		{
 			GameSave.LovePoint = 100;
-			system.Change(HeadType.Smile);
+			system.NativeChange(HeadType.Smile);
 			system.NativeWrite("하하하 그래 이거야");
 		});
 		system.Close();

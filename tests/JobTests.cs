@@ -95,7 +95,9 @@ public class JobTests
         Assert.Equal("뭐 만지라고 만들어 놨으니까 흔들리긴 하지만 말이야", game.Line());
         game.Relaunch();
         game.Do("chest");
-        Assert.Equal("뭐 만지라고 만들어 놨으니까 흔들리긴 하지만 말이야", game.Line());
+        Assert.Equal(string.Empty, game.Text("MessageText"));
+        game.Do("chest");
+        Assert.Equal("지금 말이야 이 화면 밖으로 고개 좀 돌리고 거울 한 번 봐봐", game.Line());
 
         game.Resume("FiftText");
         game.TapUntilLine("더 이상 너랑 떠들만한 얘기가 없다");
@@ -163,6 +165,7 @@ public class JobTests
         Play.Press("chest");
         Assert.Equal("Body-School-Touch", game.Sprite("Body"));
         Assert.Equal("뭐야 뭐 하는 거야", game.Line());
+        Assert.Equal("Head-Huck", game.Sprite("Head"));
         for (int i = 0; i < 60 && !game.Shows("BlackScreen"); i++)
         {
             game.Do("chest");
