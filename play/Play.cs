@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // The host's part of a player's session: it launches the game, turns each typed command into the call that the
-// scene's button makes (only while that button is on screen), runs the clock and prints what a player would see.
+// scene's button makes (only while that button is on screen and not covered), runs the clock and prints what a player would see.
 public static class Play
 {
     public const string Help = @"Main:   tap | chest | 1 | 2 | 3 | name TEXT | heart | option | close option | noting | bg sakura | bg default
@@ -19,6 +19,8 @@ Always: wait SECONDS | help | quit";
 
     private static readonly Dictionary<string, (Component Button, Action<string> Call)> _buttons =
         new Dictionary<string, (Component, Action<string>)>();
+
+    private static readonly List<(GameObject Layer, string[] Commands)> _layers = new List<(GameObject, string[])>();
 
     public static string Launch()
     {
@@ -54,7 +56,14 @@ Always: wait SECONDS | help | quit";
         return Screen();
     }
 
-    internal static void ClearButtons() => _buttons.Clear();
+    internal static void ClearButtons()
+    {
+        _buttons.Clear();
+        _layers.Clear();
+    }
+
+    // A layer that, while it shows, covers every button but those of its own commands.
+    internal static void Layer(GameObject layer, params string[] commands) => _layers.Add((layer, commands));
 
     internal static void Button(string command, Component button, Action call) => _buttons[command] = (button, _ => call());
 
@@ -74,7 +83,7 @@ Always: wait SECONDS | help | quit";
         {
             return false;
         }
-        if (button.Button.gameObject.activeInHierarchy)
+        if (button.Button.gameObject.activeInHierarchy && _layers.All(l => !l.Layer.activeInHierarchy || l.Commands.Contains(command)))
         {
             try
             {

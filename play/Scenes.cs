@@ -225,6 +225,8 @@ public static class Scenes
         Play.Button("restore", restore, iapManager.RestorePurchases);
         Play.Button("hide cg", cg, system.HideCG);
         Play.Button("hide special", special, system.HideSpecial);
+        Play.Layer(messageUI.gameObject, "tap");
+        Play.Layer(warnning, "yes", "no", "ok");
     }
 
     private static void BuildCredit()

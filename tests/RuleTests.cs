@@ -92,6 +92,36 @@ public class RuleTests
     }
 
     [Fact]
+    public void OnlyTheirOwnButtonsActUnderTheDialogueLayerAndTheBuyWarning()
+    {
+        using var game = new Session();
+        PlayerPrefs.SetInt("OnOptionUI", 1);
+        GameSave.LovePointEvent = true;
+        game.Relaunch();
+        game.Do("heart");
+        game.Do("wait 3");
+        game.Do("heart");
+        game.Do("option");
+        Assert.Equal("뭐야 뭐야 또 안 해주니까 많이 불편한가 봐?", game.Text("MessageText"));
+        Assert.False(game.Shows("Option"));
+        game.Do("tap");
+        Assert.Equal("알았어 알았어 결국 내가 또 나서야겠네", game.Line());
+        game.Do("tap");
+        Assert.False(game.Shows("MessageUI"));
+
+        game.Do("shop");
+        game.Do("buy maid");
+        game.Do("close shop");
+        game.Do("tap");
+        Assert.True(game.Shows("Shop"));
+        Assert.False(game.Shows("MessageBox"));
+        game.Do("no");
+        game.Do("ok");
+        game.Do("close shop");
+        Assert.False(game.Shows("Shop"));
+    }
+
+    [Fact]
     public void CreditKeepsANameOfTenLetters()
     {
         using var game = new Session();
