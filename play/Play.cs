@@ -7,7 +7,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // The host's part of a player's session: it launches the game, turns each typed command into the call that the
-// scene's button makes (only while that button is on screen and not covered), runs the clock and prints what a player would see.
+// scene's button makes (only while that button is on screen and not covered), runs the clock and prints what a
+// player would see.
 public static class Play
 {
     public const string Help = @"Main:   tap | chest | 1 | 2 | 3 | name TEXT | heart | option | close option | noting | bg sakura | bg default
