@@ -320,7 +320,9 @@ public class GameSystem : MonoBehaviour {
             }
         }
 
-        GameSave.SaveScript(ScriptName, _commands.Count);
+        if (IsLockTouch == false) {
+            GameSave.SaveScript(ScriptName, _commands.Count);
+        }
         _delay.ReReady();
     }
 

@@ -551,7 +551,10 @@ public class SubMessageSystem : MonoBehaviour
         }
 
         _delay.ReReady();
-        GameSave.SaveSubScript(ScriptName, _commands.Count);
+        if (!IsLockTouch)
+        {
+            GameSave.SaveSubScript(ScriptName, _commands.Count);
+        }
     }
 
     /// <summary>

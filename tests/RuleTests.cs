@@ -122,6 +122,32 @@ public class RuleTests
     }
 
     [Fact]
+    public void AChoiceLeftUpComesBackAtTheFirstTapAfterARelaunch()
+    {
+        using var game = new Session();
+        game.Resume("ThirdText");
+        game.TapUntil(() => game.Shows("Case1"));
+        game.Relaunch();
+        game.Do("tap");
+        Assert.Equal("츤데레", game.Text("Case2Text"));
+        game.Do("2");
+        Assert.Equal("흥... 딱히 널 위해서 만든 건 아니니까!", game.Line());
+
+        game.Resume("FirstText");
+        game.TapUntil(() => game.Shows("OptionUI"));
+        game.TapUntil(() => !game.Shows("MessageBox"));
+        for (int i = 0; i < 60 && !game.Shows("BlackScreen"); i++)
+        {
+            game.Do("chest");
+        }
+        game.Relaunch();
+        game.Do("chest");
+        Assert.Equal("돌아가기", game.Text("Case1Text"));
+        game.Do("1");
+        Assert.Equal("와 돌아왔구나 감옥생활은 좀 어땠어?", game.Line());
+    }
+
+    [Fact]
     public void CreditKeepsANameOfTenLetters()
     {
         using var game = new Session();
