@@ -37,12 +37,12 @@ public class EndingEvent:MonoBehaviour {
 
     private IEnumerator FadeOut() {
         float alpha = 1f;
-        _image.gameObject.SetActive(false);
         while (true) {
             _image.color = new Color(_image.color.r, _image.color.g, _image.color.b, alpha);
             alpha -= speed * Time.smoothDeltaTime;
 
             if(alpha <= 0f) {
+                _image.gameObject.SetActive(false);
                 _system.TouchEvent();
                 StopCoroutine(nameof(FadeOut));
                 _system.IsLockTouch = false;

@@ -22,6 +22,7 @@ public class Shaker : MonoBehaviour
     {
         _shake = shakeTime;
         IsDone = false;
+        StopCoroutine("Shake");
         StartCoroutine("Shake");
     }
 

@@ -111,7 +111,7 @@ public class TormenoAnimation : MonoBehaviour
 			{
 				--ClipCount;
 
-				if (ClipCount <= 0)
+				if (ClipCount < 0)
 				{
 					LoopCheck();
 					ClipCount = ClipLength - 1;
