@@ -11,7 +11,7 @@ public class BikiniText : NovelText
         onceSystem.Write("하지만 여성들의 인권과 자유가 커지면서 상스럽단 이유로 욕먹던");
         onceSystem.Write("비키니와 핫팬츠를 마음껏 입을 수 있게 된 거야");
         onceSystem.Write("비키니와 핫팬츠는 여성 자유의 상징 같은 거지!",HeadType.Smile);
-        onceSystem.AddCommand(new OnceMessageSystem.Command(() =>
+        onceSystem.AddCommand(() =>
         {
             PlayerPrefs.SetInt("BikiniEquip", 1);
             PlayerPrefs.Save();
@@ -27,15 +27,15 @@ public class BikiniText : NovelText
                 onceSystem.Write("대충 안 사던가 한두 개 살거라 생각하고 뭔가 주저리주저리 떠들었는데", HeadType.Silmang);
                 onceSystem.Write("너무 많은 말을 해버렸네", HeadType.Silmang);
                 onceSystem.Write("뭐 어쩔 수 없지 기다려봐");
-                onceSystem.AddCommand(new OnceMessageSystem.Command(() =>
+                onceSystem.AddCommand(() =>
                 {
                     onceSystem.ShowSpecial(system.SpriteCache.Get("Off"));
-                }));
+                });
                 onceSystem.CloseSpecial();
                 onceSystem.WriteEnd("좋았어 이제 됐다 미안했어", HeadType.Smile);
             }
             else
                 onceSystem.Close();
-        }));
+        });
     }
 }

@@ -10,7 +10,7 @@ public class BinilText : NovelText
         onceSystem.Write("3D 모델링도 크게 바꿀 필요 없이 수영복 색을 칠하고 광택을 주면 되거든");
         onceSystem.Write("다른 복장에 비하면 엄청나게 쉽고 간단하게 만들 수 있지");
         onceSystem.Write("적은 작업에 높은 인기 이런 고효율이 세상에 어디 있겠어");
-        onceSystem.AddCommand(new OnceMessageSystem.Command(() =>
+        onceSystem.AddCommand(() =>
         {
             PlayerPrefs.SetInt("BinilEquip", 1);
             PlayerPrefs.Save();
@@ -26,15 +26,15 @@ public class BinilText : NovelText
                 onceSystem.Write("대충 안 사던가 한두 개 살거라 생각하고 뭔가 주저리주저리 떠들었는데", HeadType.Silmang);
                 onceSystem.Write("너무 많은 말을 해버렸네", HeadType.Silmang);
                 onceSystem.Write("뭐 어쩔 수 없지 기다려봐");
-                onceSystem.AddCommand(new OnceMessageSystem.Command(() =>
+                onceSystem.AddCommand(() =>
                 {
                     onceSystem.ShowSpecial(system.SpriteCache.Get("Off"));
-                }));
+                });
                 onceSystem.CloseSpecial();
                 onceSystem.WriteEnd("좋았어 이제 됐다 미안했어", HeadType.Smile);
             }
             else
                 onceSystem.Close();
-        }));
+        });
     }
 }

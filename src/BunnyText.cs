@@ -9,7 +9,7 @@ public class BunnyText : NovelText
         onceSystem.Write("그저 플레이보이라는 잡지의 마스코트가 토끼였을 뿐이었지");
         onceSystem.Write("그냥 란제리에 토끼 귀 붙여놓은 단순한 옷이잖아");
         onceSystem.Write("사실상 란제리만 입으면 그냥 속옷 차림이니까");
-        onceSystem.AddCommand(new OnceMessageSystem.Command(() =>
+        onceSystem.AddCommand(() =>
         {
             PlayerPrefs.SetInt("BunnyEquip", 1);
             PlayerPrefs.Save();
@@ -24,15 +24,15 @@ public class BunnyText : NovelText
                 onceSystem.Write("대충 안 사던가 한두 개 살거라 생각하고 뭔가 주저리주저리 떠들었는데", HeadType.Silmang);
                 onceSystem.Write("너무 많은 말을 해버렸네", HeadType.Silmang);
                 onceSystem.Write("뭐 어쩔 수 없지 기다려봐");
-                onceSystem.AddCommand(new OnceMessageSystem.Command(() =>
+                onceSystem.AddCommand(() =>
                 {
                     onceSystem.ShowSpecial(system.SpriteCache.Get("Off"));
-                }));
+                });
                 onceSystem.CloseSpecial();
                 onceSystem.WriteEnd("좋았어 이제 됐다 미안했어", HeadType.Smile);
             }
             else
                 onceSystem.Close();
-        }));
+        });
     }
 }

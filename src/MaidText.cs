@@ -11,7 +11,7 @@ public class MaidText : NovelText
         onceSystem.Write("세종실록 지리지 50페이지 셋째 줄 안용복의 돗토리번 답변서");
         onceSystem.Write("샌프란시스코 강화조약의 영토 반환 조항은 독도에 대한 실효가 없음");
         onceSystem.Write("다케시마란 섬은 존재하지 않고 일본해는 동해가 아니야");
-        onceSystem.AddCommand(new OnceMessageSystem.Command(() =>
+        onceSystem.AddCommand(() =>
         {
             PlayerPrefs.SetInt("MaidEquip", 1);
             PlayerPrefs.Save();
@@ -27,15 +27,15 @@ public class MaidText : NovelText
                 onceSystem.Write("대충 안 사던가 한두 개 살거라 생각하고 뭔가 주저리주저리 떠들었는데", HeadType.Silmang);
                 onceSystem.Write("너무 많은 말을 해버렸네", HeadType.Silmang);
                 onceSystem.Write("뭐 어쩔 수 없지 기다려봐");
-                onceSystem.AddCommand(new OnceMessageSystem.Command(() =>
+                onceSystem.AddCommand(() =>
                 {
                     onceSystem.ShowSpecial(system.SpriteCache.Get("Off"));
-                }));
+                });
                 onceSystem.CloseSpecial();
                 onceSystem.WriteEnd("좋았어 이제 됐다 미안했어", HeadType.Smile);
             }
             else
                 onceSystem.Close();
-        }));
+        });
     }
 }

@@ -6,11 +6,11 @@ public class MidTouchText2 : NovelText
     {
         subSystem.ClearCommands();
         subSystem.SetSaveInfo("MidTouchText2");
-        subSystem.AddCommand(new SubMessageSystem.Command(() =>
+        subSystem.AddCommand(() =>
         {
             subSystem.NativeChange(HeadType.Huck);
             subSystem.NativeWrite("뭐야 뭐 하는 거야");
-        }));
+        });
         subSystem.Close();
         subSystem.WriteEnd("뭐 만지라고 만들어 놨으니까 흔들리긴 하지만 말이야", HeadType.Smile);
         subSystem.Write("지금 말이야 이 화면 밖으로 고개 좀 돌리고 거울 한 번 봐봐");
@@ -30,12 +30,12 @@ public class MidTouchText2 : NovelText
         subSystem.WriteEnd("아니면 뭐 니가 육성으로 따라 읽고 있을 수도 있고");
         subSystem.WriteEnd("ㅎㅎ 역겹다 ㅋㅋ;;", HeadType.Smile);
         subSystem.WriteEnd("셋!");
-        subSystem.AddCommand(new SubMessageSystem.Command(() =>
+        subSystem.AddCommand(() =>
         {
             subSystem.BlackScreen(true);
             subSystem.ShowSelecter("감옥","돌아가기", true);
-        }));
-        subSystem.AddCommand(new SubMessageSystem.Command(() =>
+        });
+        subSystem.AddCommand(() =>
         {
             string select = subSystem.GetSelect("감옥");
             if(select.Equals("돌아가기"))
@@ -45,18 +45,18 @@ public class MidTouchText2 : NovelText
                 subSystem.WriteEnd("얼마 안 있다가 온 거 같긴 한데 많이 반성했길 바래");
                 subSystem.Write("하 참 정말 질리지도 않는 거 같네");
                 subSystem.WriteEnd("감옥도 너를 갱생시키기엔 역부족이였나 봐");
-                subSystem.AddCommand(new SubMessageSystem.Command(() =>
+                subSystem.AddCommand(() =>
                 {
                     subSystem.NativeWrite("됐어 우린 충분히 할 만큼 했어 이제 맘대로 해");
-                }));
-                subSystem.AddCommand(new SubMessageSystem.Command(() =>
+                });
+                subSystem.AddCommand(() =>
                 {
 
                     subSystem.NativeClose();
                     subSystem.Enable = false;
-                }));
+                });
             }
             subSystem.TouchEvent();
-        }));
+        });
     }
 }

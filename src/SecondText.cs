@@ -6,10 +6,10 @@ public class SecondText : NovelText
     public override void Execute()
     {
         system.ClearCommands();
-        system.AddCommand(new GameSystem.Command(() =>
+        system.AddCommand(() =>
         {
             system.NativeWrite("아니면 대화 AI를 제작해서 네가 쓴 글을 분석할 수도 있고 하지만 너도 알잖아");
-        }));
+        });
         system.WriteEnd("이런 작은 인디 게임에서 그런 굉장한 기술을 볼 수 없다는 걸");
         system.WriteEnd("뭐 너한테도 게임이 좀 더 쉬워졌잖아? 만약에 그런 게임이었다면 수많은 대화가 있을 것이고 수많은 엔딩도 있겠지");
         system.WriteEnd("네가 만약 그 게임을 흥미롭게 플레이했더라면 당연히 모든 대화와 모든 엔딩을 궁금해하고 파헤쳐 보고 한동안 그 게임과 씨름을 했겠지");
@@ -27,12 +27,12 @@ public class SecondText : NovelText
         // 이제 호감도 1이 오름
 
         system.Write("기다려봐 이런 게임도 이렇게 열심히 하는 너를 위해 작은 보답을 해줘야지", HeadType.Smile);
-        system.AddCommand(new GameSystem.Command(() =>
+        system.AddCommand(() =>
         {
             GameSave.LovePoint++;
             system.NativeChange(HeadType.Smile);
             system.NativeWrite("짜잔! 호감도가 1이나 올랐어! 왼쪽 위에 호감도 칸은 장식이 아니니까");
-        }));
+        });
         system.Close();
         system.WriteEnd("그렇다고 해서 내가 너를 좋아하는 건 아니니까");
         system.Write("세상에 호감도가 이렇게 수치로 표현되면 얼마나 편하고 좋을까");
@@ -45,32 +45,32 @@ public class SecondText : NovelText
         system.WriteEnd("자 지금부터 우리는 동업관계인 거야");
         system.WriteEnd("네가 나를 클릭하면 나는 그때마다 아무 얘기나 하는 거야 잘 알겠지?");
 
-        system.AddCommand(new GameSystem.Command(() =>
+        system.AddCommand(() =>
         {
             GameSave.LovePoint += Random.Range(3, 5);
             system.NativeWrite("이야 날씨가 좋은데 산보나 나갈까?");
-        }));
+        });
         system.Close();
-        system.AddCommand(new GameSystem.Command(() =>
+        system.AddCommand(() =>
         {
             GameSave.LovePoint += Random.Range(3, 5);
             system.NativeWrite("아 저 새소리 좀 들어봐... 농담이야 그런 효과음 안 넣었어");
-        }));
+        });
         system.Close();
-        system.AddCommand(new GameSystem.Command(() =>
+        system.AddCommand(() =>
         {
             GameSave.LovePoint += Random.Range(3, 5);
             system.NativeWrite("다람쥐 헌 쳇바퀴에 타고파라..");
-        }));
+        });
         system.Close();
-        system.AddCommand(new GameSystem.Command(() =>
+        system.AddCommand(() =>
         {
             GameSave.LovePoint += Random.Range(3, 5);
             system.NativeWrite("아 세상에 그럴듯한 얘기가 떨어져 버렸네");
-        }));
+        });
 
         system.WriteEnd("뭐 어쩔 수 없이 같은 얘기를 반복해야겠네 이런 게임에선 익숙하잖아 이해해줄 거라 믿어");
-        _loopCommand = new GameSystem.Command(() =>
+        _loopCommand = () =>
         {
             if (GameSave.LovePoint < 100)
             {
@@ -99,7 +99,7 @@ public class SecondText : NovelText
                 ThirdText t = new ThirdText();
                 t.Execute();
             }
-        });
+        };
         system.AddCommand(_loopCommand);
         system.SetSaveInfo("SecondText");
     }
