@@ -93,10 +93,10 @@ public static class GameSave {
 
         ExecuteScript(PlayerPrefs.GetString("ScriptName", string.Empty));
 
-        var observelCount = PlayerPrefs.GetInt("ScriptCount", 0);
+        var savedCount = PlayerPrefs.GetInt("ScriptCount", 0);
 
-        if (observelCount.Equals(0) == false) {
-            while (commandQueue.Count.Equals(observelCount) == false) {
+        if (savedCount.Equals(0) == false) {
+            while (commandQueue.Count.Equals(savedCount) == false) {
                 commandQueue.Dequeue();
             }
         }
@@ -107,10 +107,10 @@ public static class GameSave {
 
         ExecuteScript(PlayerPrefs.GetString("SubScriptName", "none"));
 
-        var observelCount = PlayerPrefs.GetInt("SubScriptCount", 0);
+        var savedCount = PlayerPrefs.GetInt("SubScriptCount", 0);
 
-        if (observelCount.Equals(0) == false) {
-            while (commandQueue.Count.Equals(observelCount) == false) {
+        if (savedCount.Equals(0) == false) {
+            while (commandQueue.Count.Equals(savedCount) == false) {
                 commandQueue.Dequeue();
             }
         }
